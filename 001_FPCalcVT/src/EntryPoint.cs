@@ -1,0 +1,19 @@
+using System;
+using WK.Radar;
+using WK.Radar.Windows;
+
+namespace FPCalcVT {
+	public sealed class EntryPoint {
+		/// <summary>
+		/// Windows Forms needs a single-threaded apartment for clipboard, drag-drop and common
+		/// dialogs.
+		/// </summary>
+		[STAThread]
+		public static void Main() {
+			RadarWinApp app = new RadarWinApp();
+			app.Nome = "Efetuar Cálculos de Vale-Transporte";
+			RadarInstance.Modulo = Modulo.FPFolhaPagto;
+			app.Run(typeof(MainForm));
+		}
+	}
+}
