@@ -1,6 +1,6 @@
 using System;
-using WK.Radar;
-using WK.Radar.Windows;
+using ELDETEC.Radar;
+using ELDETEC.Radar.Windows;
 
 namespace FPCalcVT {
 	public sealed class EntryPoint {

@@ -1,8 +1,8 @@
 using System;
-using WK;
-using WK.Radar;
-using WK.Radar.Folha.Biz;
-using WK.Radar.Windows;
+using ELDETEC;
+using ELDETEC.Radar;
+using ELDETEC.Radar.Folha.Biz;
+using ELDETEC.Radar.Windows;
 
 namespace FPEvProg
 {
@@ -18,7 +18,7 @@ namespace FPEvProg
 			winApp.Titulo = "Cadastro de Eventos Programados";
 			winApp.Nome = "Eventos Programados";
 			// The module must be set before Run opens MainForm.
-			WK.Radar.RadarInstance.Modulo = Modulo.EventosProgramados;
+			ELDETEC.Radar.RadarInstance.Modulo = Modulo.EventosProgramados;
 			winApp.Run(typeof(MainForm));
 		}
 	}

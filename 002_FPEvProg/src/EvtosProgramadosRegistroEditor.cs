@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Syncfusion.Grid.Grouping;
 using ELDETEC;
 using ELDETEC.Radar;
 using ELDETEC.Radar.Biz;

@@ -1,7 +1,7 @@
-using WK.Importacao;
-using WK.Radar.Folha.Biz;
-using WK.Radar.Folha.Objetos;
-using WK.Radar;
+using ELDETEC.Importacao;
+using ELDETEC.Radar.Folha.Biz;
+using ELDETEC.Radar.Folha.Objetos;
+using ELDETEC.Radar;
 
 namespace FPEvProg
 {
@@ -31,9 +31,9 @@ namespace FPEvProg
                 // The rule is read again for each exported field, so one event costs two lookups
                 // when both value fields are exported.
                 RegraDescricao regra = this.biz.LeDescricaoRegra(evtProg.IdEvento);
-                if (regra.TipoValorReferencia == TipoValorRegra.Hora)
+                if (regra.TipoValorReferencia == TipoValorRegra.Horas)
                 {
-                    WK.Hora hora = WK.Conversao.ParaHora(evtProg.ValorReferencia);
+                    ELDETEC.Hora hora = ELDETEC.Conversao.ParaHora(evtProg.ValorReferencia);
                     return hora.ToString();
                 }
             }
@@ -41,9 +41,9 @@ namespace FPEvProg
             {
                 EvtoProgramado evtProg = objeto as EvtoProgramado;
                 RegraDescricao regra = this.biz.LeDescricaoRegra(evtProg.IdEvento);
-                if (regra.TipoValorCalculado == TipoValorRegra.Hora)
+                if (regra.TipoValorCalculado == TipoValorRegra.Horas)
                 {
-                    return WK.Conversao.ParaHora(evtProg.ValorCalculo).ToString();
+                    return ELDETEC.Conversao.ParaHora(evtProg.ValorCalculo).ToString();
                 }
             }
 

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WK.Windows.Forms;
-using WK.Radar.Folha.Objetos;
-using WK.Radar.Windows;
-using WK;
+using ELDETEC.Windows.Forms;
+using ELDETEC.Radar.Folha.Objetos;
+using ELDETEC.Radar.Windows;
+using ELDETEC;
 
 namespace FPEvProg
 {
@@ -75,7 +75,7 @@ namespace FPEvProg
             this.horaTextBox.Size = new System.Drawing.Size(110, 20);
             this.horaTextBox.TabIndex = 1;
             this.horaTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.horaTextBox.Tipo = WK.Windows.Forms.TipoHoraTextBox.hhh_mm;
+            this.horaTextBox.Tipo = ELDETEC.Windows.Forms.TipoHoraTextBox.hhh_mm;
             // 
             // ValorRegraControl
             // 
@@ -100,7 +100,7 @@ namespace FPEvProg
                 // statement; the two boxes share the same docked area, so exactly one must be
                 // visible.
                 this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-                this.wkValorTextBox.TipoValor = WK.TipoValor.Monetario;
+                this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Monetario;
             }
         }
 
@@ -117,15 +117,15 @@ namespace FPEvProg
 
         public void ToHoras()
         {
-            this.ToHoras(WK.Hora.MinValue);
+            this.ToHoras(ELDETEC.Hora.MinValue);
         }
 
         public void ToHoras(decimal hora)
         {
-            this.ToHoras(WK.Conversao.ParaHora(hora));
+            this.ToHoras(ELDETEC.Conversao.ParaHora(hora));
         }
 
-        public void ToHoras(WK.Hora hora)
+        public void ToHoras(ELDETEC.Hora hora)
         {
             this.wkValorTextBox.Text = "0,00";
             // Hour mode clears the decimal box to "0,00" before hiding it, so a switch back to a
@@ -160,7 +160,7 @@ namespace FPEvProg
         public void ToPercentual(decimal percentual)
         {
             this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-            this.wkValorTextBox.TipoValor = WK.TipoValor.Percentual;
+            this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Percentual;
             this.wkValorTextBox.CasasDecimais = 2;
             this.wkValorTextBox.Valor = percentual;
             this.horaTextBox.HoraValue = Hora.MinValue;
@@ -177,7 +177,7 @@ namespace FPEvProg
         public void ToValor(decimal valor)
         {
             this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-            this.wkValorTextBox.TipoValor = WK.TipoValor.Monetario;
+            this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Monetario;
             this.wkValorTextBox.CasasDecimais = 2;
             this.wkValorTextBox.Valor = valor;
             this.horaTextBox.HoraValue = Hora.MinValue;
@@ -189,7 +189,7 @@ namespace FPEvProg
         public void ToValorComoHoras(decimal valor)
         {
             this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-            this.wkValorTextBox.TipoValor = WK.TipoValor.Monetario;
+            this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Monetario;
             this.wkValorTextBox.CasasDecimais = 2;
             this.wkValorTextBox.Valor = valor;
             // Unlike ToValor, this leaves the caption at "valor" directly and skips
@@ -204,7 +204,7 @@ namespace FPEvProg
         public void ToNenhum()
         {
             this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-            this.wkValorTextBox.TipoValor = WK.TipoValor.Monetario;
+            this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Monetario;
             this.wkValorTextBox.CasasDecimais = 2;
             // MaximoInteiros 0 with Valor 0 leaves the box at zero in the "no value" mode.
             this.wkValorTextBox.MaximoInteiros = 0;
@@ -222,7 +222,7 @@ namespace FPEvProg
         {
             if (this.tipoValorRegra == TipoValorRegra.Horas)
             {
-                this.horaTextBox.HoraValue = WK.Conversao.ParaHora(valor);
+                this.horaTextBox.HoraValue = ELDETEC.Conversao.ParaHora(valor);
                 return;
             }
             this.wkValorTextBox.Valor = valor;
@@ -236,7 +236,7 @@ namespace FPEvProg
         {
             if (this.tipoValorRegra == TipoValorRegra.Horas)
             {
-                return WK.Conversao.ParaDecimal(this.horaTextBox.HoraValue);
+                return ELDETEC.Conversao.ParaDecimal(this.horaTextBox.HoraValue);
             }
             return this.wkValorTextBox.Valor;
         }
