@@ -152,7 +152,6 @@ namespace ELDETEC.Windows.Forms
 	public class WKGrid : DataGridView
 	{
 		private RadarRegistroEditor editor;
-		private bool carregando;
 
 		public WKGrid()
 		{
@@ -184,7 +183,6 @@ namespace ELDETEC.Windows.Forms
 		/// <summary>Fills the rows again from the editor's list.</summary>
 		public void Reload()
 		{
-			carregando = true;
 			Rows.Clear();
 			foreach (object registro in Lista)
 			{
@@ -202,16 +200,35 @@ namespace ELDETEC.Windows.Forms
 				}
 			}
 			ClearSelection();
-			carregando = false;
 			if (editor != null && editor.StatusBar != null)
 				editor.StatusBar.Text = string.Format("{0} registro(s)", Rows.Count);
 		}
 
-		protected override void OnSelectionChanged(EventArgs e)
+		/// <summary>No row is picked until the user picks one.</summary>
+		protected override void OnVisibleChanged(EventArgs e)
 		{
-			base.OnSelectionChanged(e);
-			if (!carregando && editor != null && SelectedRows.Count > 0)
-				editor.Mostra(SelectedRows[0].Tag);
+			base.OnVisibleChanged(e);
+			ClearSelection();
+		}
+
+		/// <summary>A row that the user picks, by mouse or by the arrow keys, is shown in the editor.</summary>
+		protected override void OnCellClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellClick(e);
+			if (e.RowIndex >= 0)
+				Mostra(Rows[e.RowIndex]);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			base.OnKeyUp(e);
+			if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && CurrentRow != null)
+				Mostra(CurrentRow);
+		}
+
+		private void Mostra(DataGridViewRow row)
+		{
+			if (editor != null) editor.Mostra(row.Tag);
 		}
 
 		/// <summary>One checked item a column; clicking one shows or hides the column.</summary>
@@ -236,12 +253,7 @@ namespace ELDETEC.Windows.Forms
 
 			internal GridSelections(WKGrid grid) { this.grid = grid; }
 
-			public void Clear()
-			{
-				grid.carregando = true;
-				grid.ClearSelection();
-				grid.carregando = false;
-			}
+			public void Clear() { grid.ClearSelection(); }
 		}
 	}
 

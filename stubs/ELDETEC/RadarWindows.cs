@@ -95,7 +95,17 @@ namespace ELDETEC.Radar.Windows
 		}
 	}
 
-	public class RadarStatusBar : StatusBar { }
+	/// <summary>A status bar whose text stands in its one panel.</summary>
+	public class RadarStatusBar : StatusBar
+	{
+		public RadarStatusBar() { Panels.Add(new StatusBarPanel { AutoSize = StatusBarPanelAutoSize.Spring }); }
+
+		public override string Text
+		{
+			get { return Panels[0].Text; }
+			set { Panels[0].Text = value; }
+		}
+	}
 
 	/// <summary>The framework's toolbar: its own buttons first, then the form's.</summary>
 	public class RadarToolBar : ToolBar
