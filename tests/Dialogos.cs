@@ -33,7 +33,14 @@ namespace Tests
 					timer.Stop();
 					FieldInfo mensagem = dialogo.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 					texto = mensagem != null ? (string)mensagem.GetValue(dialogo) : dialogo.Text;
-					dialogo.DialogResult = resposta;
+					if (resposta == DialogResult.OK && dialogo.AcceptButton != null)
+					{
+						dialogo.AcceptButton.PerformClick();
+					}
+					else
+					{
+						dialogo.DialogResult = resposta;
+					}
 				};
 				timer.Start();
 				acao();

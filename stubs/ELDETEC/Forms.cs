@@ -97,7 +97,12 @@ namespace ELDETEC.Windows.Forms
 
 		public Hora HoraValue
 		{
-			get { return Hora.Parse(Text.Length == 0 ? "0:0" : Text); }
+			get
+			{
+				// Unfilled places read as the prompt, so a prompt of 0 reads as a zero (Mono resets this with the mask).
+				TextMaskFormat = MaskFormat.IncludePromptAndLiterals;
+				return Hora.Parse(Text.Length == 0 ? "0:0" : Text);
+			}
 			set { Text = value.ToString(); }
 		}
 	}

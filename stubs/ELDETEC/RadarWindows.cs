@@ -16,6 +16,15 @@ namespace ELDETEC.Radar.Windows
 	{
 		public WinApp() { Current = this; }
 
+		/// <summary>The main form's caption names the company open.</summary>
+		static WinApp()
+		{
+			RadarInstance.AbriuEmpresa += delegate(object s, EmpresaEventArgs e)
+			{
+				if (Current != null && Current.MainForm != null) Current.MainForm.Text = string.Format("{0} - {1}", Current.Titulo ?? Current.Nome, e.Empresa.Nome);
+			};
+		}
+
 		public static WinApp Current { get; private set; }
 
 		public string Titulo { get; set; }
@@ -28,7 +37,6 @@ namespace ELDETEC.Radar.Windows
 		public Form Inicia(Type tipoForm)
 		{
 			MainForm = (Form)Activator.CreateInstance(tipoForm, true);
-			RadarInstance.AbriuEmpresa += delegate(object s, EmpresaEventArgs e) { MainForm.Text = string.Format("{0} - {1}", Titulo ?? Nome, e.Empresa.Nome); };
 			MainForm.Text = Titulo ?? Nome;
 			RadarInstance.AbreEmpresa(RadarInstance.ArquivoDados);
 			return MainForm;
