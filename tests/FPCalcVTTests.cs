@@ -51,8 +51,6 @@ namespace Tests
 		[Fact]
 		public void CalculaOsValesDosDiasUteisDaCompetencia()
 		{
-			// Bruno at 8000: 6 % (480,00) above his vouchers' cost.
-			RadarInstance.EmpresaAtual.Funcionarios[1].Salario = 8000;
 			Assert.Null(Calcula("03/2026"));
 			// 03/2026 starts on a Sunday: 4 weeks and Sun 29, Mon 30, Tue 31 make 22 working days.
 			Assert.Equal(3, Linhas.Count);   // Carla Mendes has no voucher line

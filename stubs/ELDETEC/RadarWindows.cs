@@ -161,8 +161,8 @@ namespace ELDETEC.Radar.Windows
 	/// <summary>The framework's commands, and the joins of menu items, toolbar buttons and controls to commands.</summary>
 	public class RadarCommandList : Component, ISupportInitialize
 	{
-		private readonly Dictionary<ToolBarButton, Command> botoes = new Dictionary<ToolBarButton, Command>();
-		private readonly Dictionary<Command, List<MenuItem>> menus = new Dictionary<Command, List<MenuItem>>();
+		/// <summary>The command each joined component runs; a component is joined once, whatever it is set to after.</summary>
+		private readonly Dictionary<object, Command> comandos = new Dictionary<object, Command>();
 		private RadarToolBar toolBar;
 
 		public RadarCommandList(IContainer container)
@@ -233,30 +233,31 @@ namespace ELDETEC.Radar.Windows
 		}
 
 		/// <summary>
-		/// Joins a menu item, toolbar button or control to a command: a click runs it and a menu
-		/// item shows its description. The action label shows whether the editor includes or alters.
+		/// Joins a menu item, toolbar button or control to a command (null for none): a click runs
+		/// it and a menu item shows its description. The action label shows whether the editor
+		/// includes or alters.
 		/// </summary>
 		public void SetCommand(object componente, Command command)
 		{
-			if (command == null) return;
-			MenuItem menu = componente as MenuItem;
-			if (menu != null)
+			if (!comandos.ContainsKey(componente))
 			{
-				menu.Click += delegate { command.Execute(); };
-				menu.Select += delegate { if (StatusBar != null) StatusBar.Text = command.Description; };
-				if (!menus.ContainsKey(command)) menus[command] = new List<MenuItem>();
-				menus[command].Add(menu);
-				menu.Checked |= command == ExibirBarraStatusCommand || command == ExibirBarraFerramentasCommand;
+				MenuItem menu = componente as MenuItem;
+				if (menu != null)
+				{
+					menu.Click += delegate { Executa(menu); };
+					menu.Select += delegate { if (StatusBar != null && comandos[menu] != null) StatusBar.Text = comandos[menu].Description; };
+				}
+				else if (componente is Control)
+					((Control)componente).Click += delegate { Executa(componente); };
 			}
-			else if (componente is ToolBarButton)
-				botoes[(ToolBarButton)componente] = command;
-			else if (command == AlteracaoConsultaCommand)
+			comandos[componente] = command;
+			if (componente is MenuItem)
+				((MenuItem)componente).Checked |= command == ExibirBarraStatusCommand || command == ExibirBarraFerramentasCommand;
+			if (command == AlteracaoConsultaCommand)
 			{
 				Control label = (Control)componente;
 				Grid.Editor.MostraRegistros += delegate { label.Text = Grid.Editor.EmInclusao ? "Inclusão" : "Alteração"; };
 			}
-			else
-				((Control)componente).Click += delegate { command.Execute(); };
 		}
 
 		public void SetCommandsGrid(Menu.MenuItemCollection itens)
@@ -265,16 +266,17 @@ namespace ELDETEC.Radar.Windows
 				item.Select += delegate { if (StatusBar != null) StatusBar.Text = "Exibe ou oculta a coluna"; };
 		}
 
-		public void Executa(ToolBarButton botao)
+		/// <summary>Runs the command joined to the component, if any.</summary>
+		public void Executa(object componente)
 		{
 			Command command;
-			if (botoes.TryGetValue(botao, out command)) command.Execute();
+			if (comandos.TryGetValue(componente, out command) && command != null) command.Execute();
 		}
 
 		private void Alterna(Command command, Control barra)
 		{
 			barra.Visible = !barra.Visible;
-			foreach (MenuItem menu in menus[command]) menu.Checked = barra.Visible;
+			foreach (MenuItem menu in comandos.Where(c => c.Value == command).Select(c => c.Key).OfType<MenuItem>()) menu.Checked = barra.Visible;
 		}
 
 		private void AbreEmpresa(object sender, EventArgs e)
