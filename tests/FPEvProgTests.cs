@@ -14,12 +14,12 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>FPEvProg's MainForm as EntryPoint starts it, on a copy of the sample company.</summary>
-	public class FPEvProgTests : IDisposable
+	public abstract class FPEvProgTeste : IDisposable
 	{
-		private readonly string arquivo = Path.GetTempFileName();
-		private readonly MainForm form;
+		protected readonly string arquivo = Path.GetTempFileName();
+		internal readonly MainForm form;
 
-		public FPEvProgTests()
+		protected FPEvProgTeste()
 		{
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Radar.xml"), arquivo, true);
 			Environment.SetEnvironmentVariable("RADAR_DADOS", arquivo);
@@ -28,39 +28,39 @@ namespace Tests
 			form.Show();
 		}
 
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			form.Dispose();
 			RadarInstance.FechaEmpresa();
 			File.Delete(arquivo);
 		}
 
-		private T Campo<T>(string nome) { return Dialogos.Campo<T>(form, nome); }
+		protected T Campo<T>(string nome) { return Dialogos.Campo<T>(form, nome); }
 
-		private WKGrid Grid { get { return Campo<WKGrid>("wkGrid"); } }
+		protected WKGrid Grid { get { return Campo<WKGrid>("wkGrid"); } }
 
-		private DataGridViewCell Celula(int linha, string coluna)
+		protected DataGridViewCell Celula(int linha, string coluna)
 		{
 			return Grid.Rows[linha].Cells[Campo<WKGridColumn>(coluna).Index];
 		}
 
-		private int Linha(string compInicial)
+		protected int Linha(string compInicial)
 		{
 			return Grid.Rows.Cast<DataGridViewRow>().First(r => (string)Celula(r.Index, "compInicialGridColumn").Value == compInicial).Index;
 		}
 
 		/// <summary>Clicks a row of the grid, as the user picks a record.</summary>
-		private void Clica(string compInicial)
+		protected void Clica(string compInicial)
 		{
 			typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, Linha(compInicial)) });
 		}
 
-		private string Menu(string nome, DialogResult resposta = DialogResult.OK)
+		protected string Menu(string nome, DialogResult resposta = DialogResult.OK)
 		{
 			return Dialogos.Responde(Campo<MenuItem>(nome).PerformClick, resposta);
 		}
 
-		private static TreeNode No(TreeView tree, params string[] caminho)
+		protected static TreeNode No(TreeView tree, params string[] caminho)
 		{
 			TreeNode no = tree.Nodes[0];
 			foreach (string texto in caminho)
@@ -68,8 +68,12 @@ namespace Tests
 			return no;
 		}
 
-		private EvtosProgramados[] Gravados { get { return Empresa.Abre(arquivo).EvtosProgramados.ToArray(); } }
+		protected EvtosProgramados[] Gravados { get { return Empresa.Abre(arquivo).EvtosProgramados.ToArray(); } }
 
+	}
+
+	public class FPEvProgTests : FPEvProgTeste
+	{
 		[Fact]
 		public void AbreComAEmpresaEOPeriodoVisivelDoMaisNovo()
 		{
@@ -190,6 +194,16 @@ namespace Tests
 			Menu("arquivoAbrirEmpresaMenuItem");
 			Assert.Equal(5, Grid.Rows.Count);
 			Clica("02/2026");
+			TextBox observacao = Dialogos.Campo<TextBox>(Campo<Control>("lanctoEmpregadoPorNEventosUserControl"), "observacaoTextBox");
+			observacao.Text = "Alterada";
+			Menu("editarLimparMenuItem");
+			Assert.Equal("Antes do bloqueio", observacao.Text);
+			form.ActiveControl = observacao;
+			observacao.SelectAll();
+			Menu("editarRecortarMenuItem");
+			Assert.Equal("", observacao.Text);
+			Menu("editarColarMenuItem");
+			Assert.Equal("Antes do bloqueio", observacao.Text);
 			Menu("editarIncluirMenuItem");
 			Assert.Equal("Inclusão", Campo<Label>("acaoLabel").Text);
 			CompetenciaTreeView comp = Campo<CompetenciaTreeView>("compTreeView");
