@@ -71,7 +71,7 @@ namespace ELDETEC.Importacao
 		{
 			MethodInfo busca = Biz.GetType().GetMethods().First(m => m.GetParameters().Length == 0 && m.ReturnType == TipoObjeto.MakeArrayType());
 			Array objetos = (Array)busca.Invoke(Biz, null);
-			using (StreamWriter writer = new StreamWriter(arquivo, false, Encoding.UTF8))
+			using (StreamWriter writer = new StreamWriter(arquivo, false, new UTF8Encoding(false)))
 			{
 				foreach (object objeto in objetos)
 					writer.WriteLine(string.Join(Separador.ToString(), Campos.Select(c => Convert.ToString(GetValorReflection(objeto, c), StringHelper.Cultura))));
