@@ -122,23 +122,25 @@ namespace ELDETEC.Radar.Windows
 			Dispara(RecuperaRegistros, Selecionados);
 		}
 
-		public virtual bool Grava()
+		/// <summary>Raises the action's two events on a copy of the selection, then has the list reloaded.</summary>
+		private void Dispara(RegistroEventHandler acao, RegistroEventHandler feita)
 		{
 			RegistroCollection registros = new RegistroCollection();
 			registros.AddRange(Selecionados);
-			Dispara(GravaRegistros, registros);
-			Dispara(RegistrosGravados, registros);
+			Dispara(acao, registros);
+			Dispara(feita, registros);
 			if (ListaAlterada != null) ListaAlterada(this, EventArgs.Empty);
+		}
+
+		public virtual bool Grava()
+		{
+			Dispara(GravaRegistros, RegistrosGravados);
 			return true;
 		}
 
 		public virtual bool Exclui()
 		{
-			RegistroCollection registros = new RegistroCollection();
-			registros.AddRange(Selecionados);
-			Dispara(ExcluiRegistros, registros);
-			Dispara(RegistrosExcluidos, registros);
-			if (ListaAlterada != null) ListaAlterada(this, EventArgs.Empty);
+			Dispara(ExcluiRegistros, RegistrosExcluidos);
 			OnInclusao();
 			return true;
 		}
