@@ -144,6 +144,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RegistroDeOutroModoGuardaSeusItens()
+		{
+			string[] antes = Itens(Gravados.Single(e => e.Id == 2));
+			foreach (string[] modo in new[] { new[] { "cadastrosEvtProgEmpMenuItem", "lanctoEmpregadoPorNEventosUserControl" }, new[] { "cadastrosEvtProgColetivoMenuItem", "lanctoEmpregadosColetivosUserControl" } })
+			{
+				Menu(modo[0]);
+				Clica("05/2026");
+				Dialogos.Campo<TextBox>(Campo<Control>(modo[1]), "observacaoTextBox").Text = modo[1];
+				Assert.Null(Ok());
+				Assert.Equal(antes, Itens(Gravados.Single(e => e.Id == 2)));
+			}
+		}
+
+		[Fact]
 		public void ExclusaoRecusadaAteOBloqueioEPerguntadaDepois()
 		{
 			Clica("02/2026");

@@ -19,14 +19,15 @@ namespace FPEvProg
 		{
 			uint idFuncionario = evtos.Eventos.Select(i => i.IdFuncionario).FirstOrDefault();
 			Seleciona<FuncionarioSimplificado>(cabecalhoComboBox, f => f.Id == idFuncionario);
-			return evtos.Eventos;
+			outros.AddRange(evtos.Eventos.Where(i => i.IdFuncionario != idFuncionario));
+			return evtos.Eventos.Where(i => i.IdFuncionario == idFuncionario);
 		}
 
 		protected override List<EvtoProgramado> Recupera()
 		{
 			uint idFuncionario = ((FuncionarioSimplificado)cabecalhoComboBox.SelectedItem).Id;
 			itens.ForEach(i => i.IdFuncionario = idFuncionario);
-			return new List<EvtoProgramado>(itens);
+			return itens.Concat(outros).ToList();
 		}
 	}
 }

@@ -29,18 +29,25 @@ namespace FPEvProg
 		protected override IEnumerable<EvtoProgramado> Mostra(EvtosProgramados evtos)
 		{
 			SelecaoFuncionariosControl.Funcionarios = evtos.Eventos.Select(i => new FuncionarioSimplificado { Id = i.IdFuncionario }).ToArray();
+			outros.AddRange(evtos.Eventos);
 			return evtos.Eventos.GroupBy(i => i.IdEvento).Select(g => g.First());
 		}
 
+		/// <summary>A line the user did not retype keeps each employee's own values for its event.</summary>
 		protected override List<EvtoProgramado> Recupera()
 		{
-			return SelecaoFuncionariosControl.Funcionarios.SelectMany(f => itens.Select(i => new EvtoProgramado
+			return SelecaoFuncionariosControl.Funcionarios.SelectMany(f => itens.Select(i => Valores(f.Id, i)).Select(i => new EvtoProgramado
 			{
 				IdFuncionario = f.Id,
 				IdEvento = i.IdEvento,
 				ValorReferencia = i.ValorReferencia,
 				ValorCalculo = i.ValorCalculo
 			})).ToList();
+		}
+
+		private EvtoProgramado Valores(uint idFuncionario, EvtoProgramado item)
+		{
+			return (outros.Contains(item) ? outros.Find(o => o.IdFuncionario == idFuncionario && o.IdEvento == item.IdEvento) : null) ?? item;
 		}
 	}
 }

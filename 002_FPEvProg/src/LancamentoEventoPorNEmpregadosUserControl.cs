@@ -18,14 +18,15 @@ namespace FPEvProg
 		{
 			ushort idEvento = evtos.Eventos.Select(i => i.IdEvento).FirstOrDefault();
 			Seleciona<EventoSistema>(cabecalhoComboBox, e => e.Id == idEvento);
-			return evtos.Eventos;
+			outros.AddRange(evtos.Eventos.Where(i => i.IdEvento != idEvento));
+			return evtos.Eventos.Where(i => i.IdEvento == idEvento);
 		}
 
 		protected override List<EvtoProgramado> Recupera()
 		{
 			ushort idEvento = ((EventoSistema)cabecalhoComboBox.SelectedItem).Id;
 			itens.ForEach(i => i.IdEvento = idEvento);
-			return new List<EvtoProgramado>(itens);
+			return itens.Concat(outros).ToList();
 		}
 	}
 }

@@ -37,6 +37,8 @@ namespace FPEvProg
 		protected ListView itensListView;
 		/// <summary>The items typed so far: the mode fills in the employee or the event the list does not hold.</summary>
 		protected readonly List<EvtoProgramado> itens = new List<EvtoProgramado>();
+		/// <summary>The record's items kept aside as they were shown: those the list does not hold, or the collective list's own values per employee.</summary>
+		protected readonly List<EvtoProgramado> outros = new List<EvtoProgramado>();
 		private readonly List<Validator> validators = new List<Validator>();
 		/// <summary>True when the list holds events (per employee, collective), false when employees (per event).</summary>
 		private readonly bool listaDeEventos;
@@ -148,6 +150,7 @@ namespace FPEvProg
 			observacaoTextBox.Text = evtos.Observacao;
 			CarregaListas();
 			itens.Clear();
+			outros.Clear();
 			itens.AddRange(Mostra(evtos));
 			MostraItens();
 			AplicaRegra(0, 0);

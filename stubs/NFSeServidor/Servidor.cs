@@ -106,6 +106,7 @@ namespace NFSeServidor
 				}
 				catch (IOException) { }
 				catch (AuthenticationException) { }
+				catch (AggregateException) { }
 			}
 		}
 
