@@ -227,6 +227,18 @@ namespace Tests
 			Menu("exibirBarraFerramentasMenuItem");
 			Assert.False(Campo<RadarToolBar>("radarToolBar").Visible);
 			Assert.Contains("Cadastro de Eventos Programados", Menu("ajudaSobreMenuItem"));
+			Assert.Equal(8.8m, form.Editor.GetHorasDia(1, 1, new DateTime(2026, 2, 1)));
+			// Another company: another name for employee 1, no active branch.
+			Empresa outra = Empresa.Abre(arquivo);
+			outra.Arquivo = Path.GetTempFileName();
+			outra.Funcionarios[0].Nome = "Ana Costa";
+			outra.Filiais.ForEach(f => f.Ativa = false);
+			outra.Salva();
+			Environment.SetEnvironmentVariable("RADAR_DADOS", outra.Arquivo);
+			Menu("arquivoAbrirEmpresaMenuItem");
+			File.Delete(outra.Arquivo);
+			Assert.Equal("Ana Costa", Celula(Linha("02/2026"), "funcsGridColumn").Value);
+			Assert.Equal(7.33m, form.Editor.GetHorasDia(1, 1, new DateTime(2026, 2, 1)));
 		}
 
 		private T Painel<T>(string menu, string campo) where T : Control

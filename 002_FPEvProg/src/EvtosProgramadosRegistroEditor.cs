@@ -110,15 +110,13 @@ namespace FPEvProg
 		}
 
 		/// <summary>
-		/// Stays null when no branch is returned, so callers must check for null; GetHorasDia does
-		/// not.
+		/// Stays null when no branch is returned, so callers must check for null.
 		/// </summary>
 		private Dictionary<ushort, bool> FilialConsiderarMesmaSemanaPerdaDSR
 		{
 			get
 			{
-				// Reset on company change, but FilialConsideraRefEmDias and the lookup caches are
-				// not, so they keep the previous company's data.
+				// Reset on company change, with FilialConsideraRefEmDias and the lookup caches.
 				if (filialConsiderarMesmaSemanaPerdaDSR == null)
 				{
 					FilialFolha[] filiais = FilialFolhaBiz.Busca(true);
@@ -240,8 +238,8 @@ namespace FPEvProg
 			}
 			if (!horasDiaFunc[idFuncionario].ContainsKey(dataInicial))
 			{
-				// A branch missing from the map falls back to false for the same-week DSR rule.
-				horasDiaFunc[idFuncionario].Add(dataInicial, FuncionarioFolhaBiz.BuscaHorasDiaMensalista(idFuncionario, dataInicial, FilialConsiderarMesmaSemanaPerdaDSR.ContainsKey(idFilial) ? FilialConsiderarMesmaSemanaPerdaDSR[idFilial] : false));
+				// A branch missing from the map, or no map, falls back to false for the same-week DSR rule.
+				horasDiaFunc[idFuncionario].Add(dataInicial, FuncionarioFolhaBiz.BuscaHorasDiaMensalista(idFuncionario, dataInicial, FilialConsiderarMesmaSemanaPerdaDSR != null && FilialConsiderarMesmaSemanaPerdaDSR.ContainsKey(idFilial) ? FilialConsiderarMesmaSemanaPerdaDSR[idFilial] : false));
 			}
 			return horasDiaFunc[idFuncionario][dataInicial];
 		}
@@ -279,14 +277,20 @@ namespace FPEvProg
 
 		private void OnAbriuEmpresa(object sender, ELDETEC.Radar.EmpresaEventArgs e)
 		{
-			// Only this cache is cleared on company change; business objects created so far are
+			// The caches are cleared on company change; business objects created so far are
 			// repointed to the new company.
 			filialConsiderarMesmaSemanaPerdaDSR = null;
+			filialConsideraRefEmDias = null;
+			cacheFuncs = null;
+			cacheEventos = null;
+			cacheCentrosCustos = null;
+			horasDiaFunc = null;
 			if (evtosProgsBiz != null) evtosProgsBiz.Empresa = e.Empresa;
 			if (eventoBiz != null) eventoBiz.Empresa = e.Empresa;
 			if (regraBiz != null) regraBiz.Empresa = e.Empresa;
 			if (filialFolhaBiz != null) filialFolhaBiz.Empresa = e.Empresa;
 			if (funcionarioFolhaBiz != null) funcionarioFolhaBiz.Empresa = e.Empresa;
+			if (centroCustoBiz != null) centroCustoBiz.Empresa = e.Empresa;
 		}
 
 		public void Busca()
@@ -432,7 +436,7 @@ namespace FPEvProg
 				}
 				else
 				{
-					RadarDataFormRegistroEditor.IncrementaQtdExclusoes();
+					RadarDataFormRegistroEditor.IncrementaQtdAlteracoes();
 					int i = list2.IndexOf(reg.Inicial);
 					if (i != -1)
 					{

@@ -1563,6 +1563,7 @@ namespace FPEvProg
 			radarExportacaoForm.Controle = this;
 			radarExportacaoForm.Text  = "Exportação de Eventos Programados";
 			radarExportacaoForm.ShowDialog(this.FindForm());
+			radarExportacaoForm.Dispose();
 		}
 
 		private void arquivoImportarCommand_CommandExecute(object sender, System.EventArgs e)
@@ -1582,6 +1583,7 @@ namespace FPEvProg
 			{
 				RadarWinApp.Current.Atualiza();
 			}
+			radarImportacaoForm.Dispose();
 		}
 		#endregion
 	}

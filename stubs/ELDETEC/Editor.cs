@@ -51,11 +51,11 @@ namespace ELDETEC.Radar.Windows
 	{
 		public static int QtdInclusoes { get; private set; }
 
-		public static int QtdExclusoes { get; private set; }
+		public static int QtdAlteracoes { get; private set; }
 
 		public static void IncrementaQtdInclusoes() { QtdInclusoes++; }
 
-		public static void IncrementaQtdExclusoes() { QtdExclusoes++; }
+		public static void IncrementaQtdAlteracoes() { QtdAlteracoes++; }
 	}
 
 	/// <summary>
