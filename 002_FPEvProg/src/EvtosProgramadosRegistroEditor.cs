@@ -345,15 +345,14 @@ namespace FPEvProg
 			// Relies on EvtosProgramados being comparable; Array.Sort throws otherwise.
 			Array.Sort(evtos);
 
-			ArrayList list2 = ArrayList.Synchronized(list);
-			list2.Clear();
-			list2.AddRange(evtos);
+			ArrayList lista = ArrayList.Synchronized(list);
+			lista.Clear();
+			lista.AddRange(evtos);
 		}
 
 		public void LimpaLista()
 		{
-			ArrayList list2 = ArrayList.Synchronized(list);
-			list2.Clear();
+			ArrayList.Synchronized(list).Clear();
 		}
 
 		private void OnGravaRegistros (object sender, RegistroEventArgs e)
@@ -379,7 +378,7 @@ namespace FPEvProg
 
 		private void OnExcluiRegistros(object sender, RegistroEventArgs e)
 		{
-			foreach (EvtosProgramados ins in (object[]) e.Registros.GetIniciais())
+			foreach (EvtosProgramados ins in e.Registros.GetIniciais())
 			{
 				EvtosProgramadosBiz.Exclui(ins.Id);
 			}
@@ -422,7 +421,7 @@ namespace FPEvProg
 
 		private void OnRegistrosGravados(object sender, RegistroEventArgs e)
 		{
-			ArrayList list2 = ArrayList.Synchronized(list);
+			ArrayList lista = ArrayList.Synchronized(list);
 			foreach (Registro reg in e.Registros)
 			{
 				EvtosProgramados insIni = (EvtosProgramados)reg.Inicial;
@@ -432,15 +431,15 @@ namespace FPEvProg
 				if (inclusao)
 				{
 					RadarDataFormRegistroEditor.IncrementaQtdInclusoes();
-					list2.Add(reg.Editado);
+					lista.Add(reg.Editado);
 				}
 				else
 				{
 					RadarDataFormRegistroEditor.IncrementaQtdAlteracoes();
-					int i = list2.IndexOf(reg.Inicial);
+					int i = lista.IndexOf(reg.Inicial);
 					if (i != -1)
 					{
-						list2[i] = reg.Editado;
+						lista[i] = reg.Editado;
 					}
 				}
 			}

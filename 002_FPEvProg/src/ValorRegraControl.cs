@@ -144,7 +144,7 @@ namespace FPEvProg
         public void ToDias(decimal dias)
         {
             this.horaTextBox.Visible = !(this.wkValorTextBox.Visible = true);
-            this.wkValorTextBox.CasasDecimais = ((byte)(2));
+            this.wkValorTextBox.CasasDecimais = 2;
             this.wkValorTextBox.Valor = dias;
             this.horaTextBox.HoraValue = Hora.MinValue;
             this.tipoValorRegra = TipoValorRegra.Dias;
